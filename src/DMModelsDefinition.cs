@@ -37,6 +37,29 @@ namespace Dynamsoft
     }
 
     /// <summary>
+    /// Licence-server connection settings. The string fields point to ANSI strings and
+    /// LimitedLicenseModules to LimitedLicenseModelsCount ints; UUIDGenerationMehod and
+    /// LimitedLicenseModelsCount are spelled as their callers spell them.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct tagDMDLSConnectionParameters
+    {
+        public IntPtr MainServerURL;
+        public IntPtr StandbyServerURL;
+        public IntPtr HandshakeCode;
+        public IntPtr SessionPassword;
+        public EnumDMDeploymentType DeploymentType;
+        public EnumDMChargeWay ChargeWay;
+        public EnumDMUUIDGenerationMethod UUIDGenerationMehod;
+        public int MaxBufferDays;
+        public int LimitedLicenseModelsCount;
+        public IntPtr LimitedLicenseModules;
+        public int MaxConcurrentInstanceCount;
+        public IntPtr OrganizationID;
+        public int Products;
+    }
+
+    /// <summary>
     /// Pointer fields refer to memory owned by native code; they are read with Marshal and are not
     /// freed here.
     /// </summary>
@@ -179,6 +202,28 @@ namespace Dynamsoft
 
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct tagOneDCodeDetails
+    {
+        public int ModuleSize;
+        public IntPtr StartCharsBytes;
+        public int StartCharsBytesLength;
+        public IntPtr StopCharsBytes;
+        public int StopCharsBytesLength;
+        public IntPtr CheckDigitBytes;
+        public int CheckDigitBytesLength;
+        /// <summary>
+        /// Each range is an inline pair of floats, marshalled in place like the matrix of
+        /// tagLocalizationResult.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public float[] StartPatternRange;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public float[] MiddlePatternRange;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public float[] EndPatternRange;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct tagPDF417Details
     {
         public int ModuleSize;
@@ -221,6 +266,17 @@ namespace Dynamsoft
         public byte ParityData;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
         public string Reserved;
+    }
+
+    /// <summary>
+    /// Bytes points to Width * Height bytes, one byte a pixel.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct tagSamplingImageData
+    {
+        public IntPtr Bytes;
+        public int Width;
+        public int Height;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
