@@ -100,47 +100,47 @@ namespace Dynamsoft
 		/// </summary>
 		public tagOneDCodeDetails ConvertToInner()
 		{
-			tagOneDCodeDetails QRic = new tagOneDCodeDetails();
-			QRic.ModuleSize = this.m_ModuleSize;
+			tagOneDCodeDetails details = new tagOneDCodeDetails();
+			details.ModuleSize = this.m_ModuleSize;
 			if (m_StartCharsBytes != null)
 			{
-				QRic.StartCharsBytesLength = this.m_StartCharsBytes.Length;
-				QRic.StartCharsBytes = System.Runtime.InteropServices.Marshal.AllocHGlobal(this.m_StartCharsBytes.Length);
-				System.Runtime.InteropServices.Marshal.Copy(this.m_StartCharsBytes, 0, QRic.StartCharsBytes, this.m_StartCharsBytes.Length);
+				details.StartCharsBytesLength = this.m_StartCharsBytes.Length;
+				details.StartCharsBytes = System.Runtime.InteropServices.Marshal.AllocHGlobal(this.m_StartCharsBytes.Length);
+				System.Runtime.InteropServices.Marshal.Copy(this.m_StartCharsBytes, 0, details.StartCharsBytes, this.m_StartCharsBytes.Length);
 			}
 			else
 			{
-				QRic.StartCharsBytesLength = 0;
-				QRic.StartCharsBytes = IntPtr.Zero;
+				details.StartCharsBytesLength = 0;
+				details.StartCharsBytes = IntPtr.Zero;
 			}
 			if (m_StopCharsBytes != null)
 			{
-				QRic.StopCharsBytesLength = this.m_StopCharsBytes.Length;
-				QRic.StopCharsBytes = System.Runtime.InteropServices.Marshal.AllocHGlobal(this.m_StopCharsBytes.Length);
-				System.Runtime.InteropServices.Marshal.Copy(this.m_StopCharsBytes, 0, QRic.StopCharsBytes, this.m_StopCharsBytes.Length);
+				details.StopCharsBytesLength = this.m_StopCharsBytes.Length;
+				details.StopCharsBytes = System.Runtime.InteropServices.Marshal.AllocHGlobal(this.m_StopCharsBytes.Length);
+				System.Runtime.InteropServices.Marshal.Copy(this.m_StopCharsBytes, 0, details.StopCharsBytes, this.m_StopCharsBytes.Length);
 			}
 			else
 			{
-				QRic.StopCharsBytesLength = 0;
-				QRic.StopCharsBytes = IntPtr.Zero;
+				details.StopCharsBytesLength = 0;
+				details.StopCharsBytes = IntPtr.Zero;
 			}
 			if (m_CheckDigitBytes != null)
 			{
-				QRic.CheckDigitBytesLength = this.m_CheckDigitBytes.Length;
-				QRic.CheckDigitBytes = System.Runtime.InteropServices.Marshal.AllocHGlobal(this.m_CheckDigitBytes.Length);
-				System.Runtime.InteropServices.Marshal.Copy(this.m_CheckDigitBytes, 0, QRic.CheckDigitBytes, this.m_CheckDigitBytes.Length);
+				details.CheckDigitBytesLength = this.m_CheckDigitBytes.Length;
+				details.CheckDigitBytes = System.Runtime.InteropServices.Marshal.AllocHGlobal(this.m_CheckDigitBytes.Length);
+				System.Runtime.InteropServices.Marshal.Copy(this.m_CheckDigitBytes, 0, details.CheckDigitBytes, this.m_CheckDigitBytes.Length);
 			}
 			else
 			{
-				QRic.CheckDigitBytesLength = 0;
-				QRic.CheckDigitBytes = IntPtr.Zero;
+				details.CheckDigitBytesLength = 0;
+				details.CheckDigitBytes = IntPtr.Zero;
 			}
 			// The range arrays are handed over by reference, not copied, so the returned structure
 			// shares them with this object.
-			QRic.StartPatternRange = m_StartPatternRange;
-			QRic.MiddlePatternRange = m_MiddlePatternRange;
-			QRic.EndPatternRange = m_EndPatternRange;
-			return QRic;
+			details.StartPatternRange = m_StartPatternRange;
+			details.MiddlePatternRange = m_MiddlePatternRange;
+			details.EndPatternRange = m_EndPatternRange;
+			return details;
 		}
 
 
