@@ -136,15 +136,14 @@ namespace Dynamsoft
             tParameters.OrganizationID = Marshal.StringToHGlobalAnsi(m_OrganizationID);
             tParameters.Products = m_Products;
 
-            int intSize = sizeof(int);
             // Each module is sent as a 4-byte int; for example 3 modules need 12 bytes.
-            int structSize = intSize * m_LimitedLicenseModules.Length;
+            int limitedLicenseModulesSize = sizeof(int) * m_LimitedLicenseModules.Length;
             int[] limitedLicenseModules = new int[m_LimitedLicenseModules.Length];
             for (int i = 0; i < m_LimitedLicenseModules.Length; i++)
             {
-                limitedLicenseModules[i] = (int)(m_LimitedLicenseModules[i]);
+                limitedLicenseModules[i] = (int)m_LimitedLicenseModules[i];
             }
-            tParameters.LimitedLicenseModules = Marshal.AllocHGlobal(structSize);
+            tParameters.LimitedLicenseModules = Marshal.AllocHGlobal(limitedLicenseModulesSize);
             // With zero modules the allocation is zero bytes and nothing is copied.
             Marshal.Copy(limitedLicenseModules, 0, tParameters.LimitedLicenseModules, tParameters.LimitedLicenseModelsCount);
             return tParameters;
