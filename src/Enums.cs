@@ -5,11 +5,7 @@ namespace Dynamsoft
     [Flags()]
     public enum EnumBarcodeFormat
     {
-        /// <summary>
-        /// 0x7FF is the same as the eleven one-dimensional bits from Code 39 to Code 39 Extended,
-        /// which BF_ONED repeats.
-        /// </summary>
-        BF_ALL = 0x7FF | BF_ONED | BF_PDF417 | BF_QR_CODE | BF_DATAMATRIX | BF_AZTEC | BF_MAXICODE | BF_MICRO_QR | BF_MICRO_PDF417 | BF_GS1_COMPOSITE | BF_PATCHCODE | BF_GS1_DATABAR | BF_MSI_CODE | BF_CODE_11,
+        BF_ALL = BF_ONED | BF_PDF417 | BF_QR_CODE | BF_DATAMATRIX | BF_AZTEC | BF_MAXICODE | BF_MICRO_QR | BF_MICRO_PDF417 | BF_GS1_COMPOSITE | BF_PATCHCODE | BF_GS1_DATABAR | BF_MSI_CODE | BF_CODE_11,
 
         /// <summary>
         /// This group also takes in MSI and Code 11, so testing a value against BF_ONED matches
