@@ -22,9 +22,7 @@ namespace Dynamsoft
 
 		public tagAztecDetails ConvertToInner()
 		{
-			// Rows, Columns and LayerNumber are read through their properties, which return the
-			// same fields.
-			return new tagAztecDetails() { ModuleSize = this.m_ModuleSize, Rows = Rows, Columns = Columns, LayerNumber = LayerNumber };
+			return new tagAztecDetails() { ModuleSize = this.m_ModuleSize, Rows = this.m_Rows, Columns = this.m_Columns, LayerNumber = this.m_LayerNumber };
 		}
 
 
